@@ -7,7 +7,7 @@ namespace My_first_currency_calculator
 {
 	public class Calculator : Form
 	{
-		private Label label1;
+		private Label label_dm;
 		private Label label_euro;
 		private TextBox textBox_dm;
 		private TextBox textBox_euro;
@@ -34,7 +34,7 @@ namespace My_first_currency_calculator
 		{
 			this.textBox_dm = new TextBox();
 			this.textBox_euro = new TextBox();
-			this.label1 = new Label();
+			this.label_dm = new Label();
 			this.label_euro = new Label();
 			this.SuspendLayout();
 			// 
@@ -70,14 +70,14 @@ namespace My_first_currency_calculator
 			this.textBox_euro.DragDrop += new DragEventHandler(this.textBox_euro_DragDrop);
 			this.textBox_euro.KeyUp += new KeyEventHandler(this.textBox_euro_KeyUp);
 			// 
-			// label1
+			// label_dm
 			// 
-			this.label1.Location = new Point(8, 8);
-			this.label1.Name = "label1";
-			this.label1.Size = new Size(72, 32);
-			this.label1.TabIndex = 9;
-			this.label1.Text = "DM";
-			this.label1.TextAlign = ContentAlignment.MiddleRight;
+			this.label_dm.Location = new Point(8, 8);
+			this.label_dm.Name = "label_dm";
+			this.label_dm.Size = new Size(72, 32);
+			this.label_dm.TabIndex = 9;
+			this.label_dm.Text = "DM";
+			this.label_dm.TextAlign = ContentAlignment.MiddleRight;
 			// 
 			// label_euro
 			// 
@@ -94,7 +94,7 @@ namespace My_first_currency_calculator
 			this.ClientSize = new Size(264, 88);
 			this.Controls.AddRange(new Control[] {
 															 this.label_euro,
-															 this.label1,
+															 this.label_dm,
 															 this.textBox_euro,
 															 this.textBox_dm});
 			this.Font = new Font("Lucida Console", 18.75F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
