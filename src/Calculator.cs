@@ -97,7 +97,7 @@ namespace My_first_currency_calculator
 															 this.label_dm,
 															 this.textBox_euro,
 															 this.textBox_dm});
-			this.Font = new Font("Lucida Console", 18.75F, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
+			this.Font = new Font("Lucida Console", 18.75F, FontStyle.Regular, GraphicsUnit.Point, 0);
 			this.FormBorderStyle = FormBorderStyle.SizableToolWindow;
 			this.MaximumSize = new Size(1024, 112);
 			this.MinimumSize = new Size(192, 112);
